@@ -201,8 +201,8 @@ namespace RenroNia
         }
 
         /// <summary>
-        /// The handler is added on each call, so each open adds one more subscription and
-        /// AddReceive runs once more per arrival.
+        /// The handler is removed before it is added, so each open leaves exactly one subscription
+        /// and AddReceive runs once per arrival.
         /// </summary>
         private void SetCommPort(COMM_CONFIG commConfig)
         {
@@ -229,6 +229,7 @@ namespace RenroNia
                     if ((commConfig.nParity == 2))
                         this.Parity = Parity.Even;
             
+            DataReceived -= new SerialDataReceivedEventHandler(SensorReceive);
             DataReceived += new SerialDataReceivedEventHandler(SensorReceive);
         }
 

@@ -40,8 +40,29 @@ namespace Serial2CANViewer
             this.btnOpen = new System.Windows.Forms.Button();
             this.btnClose = new System.Windows.Forms.Button();
             this.btnDeviceInfo = new System.Windows.Forms.Button();
+            this.btnCANConfig = new System.Windows.Forms.Button();
+            this.rdoStandard = new System.Windows.Forms.RadioButton();
+            this.rdoExtended = new System.Windows.Forms.RadioButton();
+            this.nudCANID = new System.Windows.Forms.NumericUpDown();
+            this.btnSetCANID = new System.Windows.Forms.Button();
+            this.lblBitrate = new System.Windows.Forms.Label();
+            this.cmbBitrate = new System.Windows.Forms.ComboBox();
+            this.lblSJW = new System.Windows.Forms.Label();
+            this.nudSJW = new System.Windows.Forms.NumericUpDown();
+            this.lblBS1 = new System.Windows.Forms.Label();
+            this.nudBS1 = new System.Windows.Forms.NumericUpDown();
+            this.lblBS2 = new System.Windows.Forms.Label();
+            this.nudBS2 = new System.Windows.Forms.NumericUpDown();
+            this.lblPrescaler = new System.Windows.Forms.Label();
+            this.nudPrescaler = new System.Windows.Forms.NumericUpDown();
+            this.btnSetCANConfig = new System.Windows.Forms.Button();
             this.txtLog = new System.Windows.Forms.TextBox();
             this.tmrReceive = new System.Windows.Forms.Timer(this.components);
+            ((System.ComponentModel.ISupportInitialize)(this.nudCANID)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.nudSJW)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.nudBS1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.nudBS2)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.nudPrescaler)).BeginInit();
             this.SuspendLayout();
             // 
             // lblPort
@@ -144,6 +165,165 @@ namespace Serial2CANViewer
             this.btnDeviceInfo.Text = "Device Info";
             this.btnDeviceInfo.Click += new System.EventHandler(this.btnDeviceInfo_Click);
             // 
+            // btnCANConfig
+            // 
+            this.btnCANConfig.Location = new System.Drawing.Point(93, 70);
+            this.btnCANConfig.Name = "btnCANConfig";
+            this.btnCANConfig.Size = new System.Drawing.Size(75, 23);
+            this.btnCANConfig.TabIndex = 8;
+            this.btnCANConfig.Text = "CAN Config";
+            this.btnCANConfig.Click += new System.EventHandler(this.btnCANConfig_Click);
+            // 
+            // rdoStandard
+            // 
+            this.rdoStandard.Checked = true;
+            this.rdoStandard.Location = new System.Drawing.Point(12, 101);
+            this.rdoStandard.Name = "rdoStandard";
+            this.rdoStandard.Size = new System.Drawing.Size(78, 17);
+            this.rdoStandard.TabIndex = 11;
+            this.rdoStandard.TabStop = true;
+            this.rdoStandard.Text = "Standard";
+            // 
+            // rdoExtended
+            // 
+            this.rdoExtended.Location = new System.Drawing.Point(93, 101);
+            this.rdoExtended.Name = "rdoExtended";
+            this.rdoExtended.Size = new System.Drawing.Size(78, 17);
+            this.rdoExtended.TabIndex = 12;
+            this.rdoExtended.Text = "Extended";
+            this.rdoExtended.CheckedChanged += new System.EventHandler(this.rdoExtended_CheckedChanged);
+            // 
+            // nudCANID
+            // 
+            this.nudCANID.Hexadecimal = true;
+            this.nudCANID.Location = new System.Drawing.Point(174, 100);
+            this.nudCANID.Maximum = new decimal(new int[] {
+            2047,
+            0,
+            0,
+            0});
+            this.nudCANID.Name = "nudCANID";
+            this.nudCANID.Size = new System.Drawing.Size(100, 20);
+            this.nudCANID.TabIndex = 13;
+            // 
+            // btnSetCANID
+            // 
+            this.btnSetCANID.Location = new System.Drawing.Point(280, 99);
+            this.btnSetCANID.Name = "btnSetCANID";
+            this.btnSetCANID.Size = new System.Drawing.Size(100, 23);
+            this.btnSetCANID.TabIndex = 14;
+            this.btnSetCANID.Text = "Set CAN ID";
+            this.btnSetCANID.Click += new System.EventHandler(this.btnSetCANID_Click);
+            // 
+            // lblBitrate
+            // 
+            this.lblBitrate.AutoSize = true;
+            this.lblBitrate.Location = new System.Drawing.Point(12, 133);
+            this.lblBitrate.Name = "lblBitrate";
+            this.lblBitrate.Text = "Bit Rate";
+            // 
+            // cmbBitrate
+            // 
+            this.cmbBitrate.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cmbBitrate.Items.AddRange(new object[] {
+            "User",
+            "1000K",
+            "500K",
+            "250K",
+            "200K",
+            "125K",
+            "100K"});
+            this.cmbBitrate.Location = new System.Drawing.Point(70, 130);
+            this.cmbBitrate.Name = "cmbBitrate";
+            this.cmbBitrate.Size = new System.Drawing.Size(70, 21);
+            this.cmbBitrate.TabIndex = 15;
+            this.cmbBitrate.SelectedIndexChanged += new System.EventHandler(this.cmbBitrate_SelectedIndexChanged);
+            // 
+            // lblSJW
+            // 
+            this.lblSJW.AutoSize = true;
+            this.lblSJW.Location = new System.Drawing.Point(150, 133);
+            this.lblSJW.Name = "lblSJW";
+            this.lblSJW.Text = "SJW";
+            // 
+            // nudSJW
+            // 
+            this.nudSJW.Location = new System.Drawing.Point(180, 130);
+            this.nudSJW.Maximum = new decimal(new int[] {
+            15,
+            0,
+            0,
+            0});
+            this.nudSJW.Name = "nudSJW";
+            this.nudSJW.Size = new System.Drawing.Size(40, 20);
+            this.nudSJW.TabIndex = 16;
+            // 
+            // lblBS1
+            // 
+            this.lblBS1.AutoSize = true;
+            this.lblBS1.Location = new System.Drawing.Point(230, 133);
+            this.lblBS1.Name = "lblBS1";
+            this.lblBS1.Text = "BS1";
+            // 
+            // nudBS1
+            // 
+            this.nudBS1.Location = new System.Drawing.Point(260, 130);
+            this.nudBS1.Maximum = new decimal(new int[] {
+            15,
+            0,
+            0,
+            0});
+            this.nudBS1.Name = "nudBS1";
+            this.nudBS1.Size = new System.Drawing.Size(40, 20);
+            this.nudBS1.TabIndex = 17;
+            // 
+            // lblBS2
+            // 
+            this.lblBS2.AutoSize = true;
+            this.lblBS2.Location = new System.Drawing.Point(310, 133);
+            this.lblBS2.Name = "lblBS2";
+            this.lblBS2.Text = "BS2";
+            // 
+            // nudBS2
+            // 
+            this.nudBS2.Location = new System.Drawing.Point(340, 130);
+            this.nudBS2.Maximum = new decimal(new int[] {
+            15,
+            0,
+            0,
+            0});
+            this.nudBS2.Name = "nudBS2";
+            this.nudBS2.Size = new System.Drawing.Size(40, 20);
+            this.nudBS2.TabIndex = 18;
+            // 
+            // lblPrescaler
+            // 
+            this.lblPrescaler.AutoSize = true;
+            this.lblPrescaler.Location = new System.Drawing.Point(390, 133);
+            this.lblPrescaler.Name = "lblPrescaler";
+            this.lblPrescaler.Text = "Prescaler";
+            // 
+            // nudPrescaler
+            // 
+            this.nudPrescaler.Location = new System.Drawing.Point(450, 130);
+            this.nudPrescaler.Maximum = new decimal(new int[] {
+            65535,
+            0,
+            0,
+            0});
+            this.nudPrescaler.Name = "nudPrescaler";
+            this.nudPrescaler.Size = new System.Drawing.Size(60, 20);
+            this.nudPrescaler.TabIndex = 19;
+            // 
+            // btnSetCANConfig
+            // 
+            this.btnSetCANConfig.Location = new System.Drawing.Point(520, 129);
+            this.btnSetCANConfig.Name = "btnSetCANConfig";
+            this.btnSetCANConfig.Size = new System.Drawing.Size(100, 23);
+            this.btnSetCANConfig.TabIndex = 20;
+            this.btnSetCANConfig.Text = "Set CAN Config";
+            this.btnSetCANConfig.Click += new System.EventHandler(this.btnSetCANConfig_Click);
+            // 
             // txtLog
             // 
             this.txtLog.Location = new System.Drawing.Point(12, 160);
@@ -152,7 +332,7 @@ namespace Serial2CANViewer
             this.txtLog.ReadOnly = true;
             this.txtLog.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
             this.txtLog.Size = new System.Drawing.Size(656, 280);
-            this.txtLog.TabIndex = 20;
+            this.txtLog.TabIndex = 21;
             // 
             // tmrReceive
             // 
@@ -176,9 +356,30 @@ namespace Serial2CANViewer
             this.Controls.Add(this.btnOpen);
             this.Controls.Add(this.btnClose);
             this.Controls.Add(this.btnDeviceInfo);
+            this.Controls.Add(this.btnCANConfig);
+            this.Controls.Add(this.rdoStandard);
+            this.Controls.Add(this.rdoExtended);
+            this.Controls.Add(this.nudCANID);
+            this.Controls.Add(this.btnSetCANID);
+            this.Controls.Add(this.lblBitrate);
+            this.Controls.Add(this.cmbBitrate);
+            this.Controls.Add(this.lblSJW);
+            this.Controls.Add(this.nudSJW);
+            this.Controls.Add(this.lblBS1);
+            this.Controls.Add(this.nudBS1);
+            this.Controls.Add(this.lblBS2);
+            this.Controls.Add(this.nudBS2);
+            this.Controls.Add(this.lblPrescaler);
+            this.Controls.Add(this.nudPrescaler);
+            this.Controls.Add(this.btnSetCANConfig);
             this.Controls.Add(this.txtLog);
             this.Name = "MainForm";
             this.Text = "Serial2CANViewer";
+            ((System.ComponentModel.ISupportInitialize)(this.nudCANID)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.nudSJW)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.nudBS1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.nudBS2)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.nudPrescaler)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
 
@@ -197,6 +398,22 @@ namespace Serial2CANViewer
         private System.Windows.Forms.Button btnOpen;
         private System.Windows.Forms.Button btnClose;
         private System.Windows.Forms.Button btnDeviceInfo;
+        private System.Windows.Forms.Button btnCANConfig;
+        private System.Windows.Forms.RadioButton rdoStandard;
+        private System.Windows.Forms.RadioButton rdoExtended;
+        private System.Windows.Forms.NumericUpDown nudCANID;
+        private System.Windows.Forms.Button btnSetCANID;
+        private System.Windows.Forms.Label lblBitrate;
+        private System.Windows.Forms.ComboBox cmbBitrate;
+        private System.Windows.Forms.Label lblSJW;
+        private System.Windows.Forms.NumericUpDown nudSJW;
+        private System.Windows.Forms.Label lblBS1;
+        private System.Windows.Forms.NumericUpDown nudBS1;
+        private System.Windows.Forms.Label lblBS2;
+        private System.Windows.Forms.NumericUpDown nudBS2;
+        private System.Windows.Forms.Label lblPrescaler;
+        private System.Windows.Forms.NumericUpDown nudPrescaler;
+        private System.Windows.Forms.Button btnSetCANConfig;
         private System.Windows.Forms.TextBox txtLog;
         private System.Windows.Forms.Timer tmrReceive;
     }

@@ -24,6 +24,7 @@ namespace Serial2CANViewer
             cmbBaudrate.SelectedIndex = cmbBaudrate.Items.Count - 1;
             cmbParity.SelectedIndex = 0;
             cmbStopbit.SelectedIndex = 0;
+            cmbBitrate.SelectedIndex = CCAN_Def.CAN_BAUDRATE_500K;
 
             m_comm2CAN = new Comm2CAN(this);
             m_comm2CAN.PacketReceiveEvent += new Comm2CAN.PacketReceivedEventHandler(Comm2CAN_PacketReceive);
@@ -34,6 +35,11 @@ namespace Serial2CANViewer
             txtLog.AppendText(strLog + Environment.NewLine);
         }
 
+        private static string GetCANIDText(Comm2CAN_DataStruct ds)
+        {
+            return string.Format("{0} ID 0x{1:X}", (ds.bIDE == 1) ? "Extended" : "Standard", ds.u32CANID);
+        }
+
         private void Comm2CAN_PacketReceive(Object sender, PacketReceiveHandlerArgs e)
         {
             Comm2CAN_DataStruct ds = e.m_comm2canDS;
@@ -42,6 +48,9 @@ namespace Serial2CANViewer
             {
                 case Comm2CAN.COMMAND_RESPONSE_INFO:
                     AddLog(string.Format("Device Info: Type {0}, F/W {1}.{2}, H/W {3}.{4}", ds.bDeviceType, ds.bFWVersionMajor, ds.bFWVersionMinor, ds.bHWVersionMajor, ds.bHWVersionMinor));
+                    break;
+                case Comm2CAN.COMMAND_RESPONSE_CAN_CONFIG:
+                    AddLog(string.Format("CAN Config: SJW {0}, BS1 {1}, BS2 {2}, Prescaler {3}, {4}", ds.bCANSJW, ds.bCANBS1, ds.bCANBS2, ds.u16CANPrescaler, GetCANIDText(ds)));
                     break;
             }
         }
@@ -68,6 +77,61 @@ namespace Serial2CANViewer
         private void btnDeviceInfo_Click(object sender, EventArgs e)
         {
             m_comm2CAN.ReqDeviceInfo();
+        }
+
+        private void btnCANConfig_Click(object sender, EventArgs e)
+        {
+            m_comm2CAN.ReqCANConfig();
+        }
+
+        private void rdoExtended_CheckedChanged(object sender, EventArgs e)
+        {
+            nudCANID.Maximum = rdoExtended.Checked ? 0x1FFFFFFF : 0x7FF;
+        }
+
+        private void btnSetCANID_Click(object sender, EventArgs e)
+        {
+            m_comm2CAN.SetCANID((byte)(rdoExtended.Checked ? 1 : 0), (UInt32)nudCANID.Value);
+        }
+
+        private void cmbBitrate_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            bool bUser = (cmbBitrate.SelectedIndex == CCAN_Def.CAN_BAUDRATE_USER);
+
+            nudSJW.Enabled = nudBS1.Enabled = nudBS2.Enabled = nudPrescaler.Enabled = bUser;
+            if (bUser)
+                return;
+
+            // The presets keep 16 time quanta per bit (sync 1, BS1 13, BS2 2) and scale the prescaler.
+            nudSJW.Value = 1;
+            nudBS1.Value = 13;
+            nudBS2.Value = 2;
+            switch (cmbBitrate.SelectedIndex)
+            {
+                case CCAN_Def.CAN_BAUDRATE_1000K:
+                    nudPrescaler.Value = 2;
+                    break;
+                case CCAN_Def.CAN_BAUDRATE_500K:
+                    nudPrescaler.Value = 4;
+                    break;
+                case CCAN_Def.CAN_BAUDRATE_250K:
+                    nudPrescaler.Value = 8;
+                    break;
+                case CCAN_Def.CAN_BAUDRATE_200K:
+                    nudPrescaler.Value = 10;
+                    break;
+                case CCAN_Def.CAN_BAUDRATE_125K:
+                    nudPrescaler.Value = 16;
+                    break;
+                case CCAN_Def.CAN_BAUDRATE_100K:
+                    nudPrescaler.Value = 20;
+                    break;
+            }
+        }
+
+        private void btnSetCANConfig_Click(object sender, EventArgs e)
+        {
+            m_comm2CAN.SetCANConfig((byte)nudBS1.Value, (byte)nudBS2.Value, (byte)nudSJW.Value, (UInt16)nudPrescaler.Value);
         }
     }
 }

@@ -28,11 +28,14 @@ namespace Serial2CANDevice
             bool bExtended = false;
             UInt32 u32CANID = 0x7FF;
 
-            using (FileStream fs = new FileStream(args[0], FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1))
+            // Mono's FileStream writes a read buffer back out with the next short write, so reading and
+            // writing use a stream each.
+            using (FileStream fsRx = new FileStream(args[0], FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 1))
+            using (FileStream fsTx = new FileStream(args[0], FileMode.Open, FileAccess.Write, FileShare.ReadWrite, 1))
             {
                 StringBuilder sbFrame = new StringBuilder();
                 int b;
-                while ((b = fs.ReadByte()) != -1)
+                while ((b = fsRx.ReadByte()) != -1)
                 {
                     if (b != 0x0D && b != 0x04)
                     {
@@ -90,8 +93,8 @@ namespace Serial2CANDevice
                     {
                         Console.Error.WriteLine("-> " + strReply);
                         byte[] pReply = Encoding.ASCII.GetBytes(strReply + "\r");
-                        fs.Write(pReply, 0, pReply.Length);
-                        fs.Flush();
+                        fsTx.Write(pReply, 0, pReply.Length);
+                        fsTx.Flush();
                     }
                 }
             }

@@ -39,8 +39,12 @@ namespace Serial2CANViewer
             this.cmbStopbit = new System.Windows.Forms.ComboBox();
             this.btnOpen = new System.Windows.Forms.Button();
             this.btnClose = new System.Windows.Forms.Button();
+            this.lblDevice = new System.Windows.Forms.Label();
+            this.cmbDevice = new System.Windows.Forms.ComboBox();
             this.btnDeviceInfo = new System.Windows.Forms.Button();
             this.btnCANConfig = new System.Windows.Forms.Button();
+            this.btnSensorData = new System.Windows.Forms.Button();
+            this.btnTestSend = new System.Windows.Forms.Button();
             this.rdoStandard = new System.Windows.Forms.RadioButton();
             this.rdoExtended = new System.Windows.Forms.RadioButton();
             this.nudCANID = new System.Windows.Forms.NumericUpDown();
@@ -156,6 +160,28 @@ namespace Serial2CANViewer
             this.btnClose.Text = "Close";
             this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
             // 
+            // lblDevice
+            // 
+            this.lblDevice.AutoSize = true;
+            this.lblDevice.Location = new System.Drawing.Point(190, 45);
+            this.lblDevice.Name = "lblDevice";
+            this.lblDevice.Text = "Device";
+            // 
+            // cmbDevice
+            // 
+            this.cmbDevice.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cmbDevice.Items.AddRange(new object[] {
+            "Serial2CAN",
+            "Serial2CAN_I2C",
+            "Serial2CAN_SPI",
+            "Serial2CAN_UART",
+            "Serial2CAN_USB"});
+            this.cmbDevice.Location = new System.Drawing.Point(260, 42);
+            this.cmbDevice.Name = "cmbDevice";
+            this.cmbDevice.Size = new System.Drawing.Size(140, 21);
+            this.cmbDevice.TabIndex = 6;
+            this.cmbDevice.SelectedIndexChanged += new System.EventHandler(this.cmbDevice_SelectedIndexChanged);
+            // 
             // btnDeviceInfo
             // 
             this.btnDeviceInfo.Location = new System.Drawing.Point(12, 70);
@@ -173,6 +199,24 @@ namespace Serial2CANViewer
             this.btnCANConfig.TabIndex = 8;
             this.btnCANConfig.Text = "CAN Config";
             this.btnCANConfig.Click += new System.EventHandler(this.btnCANConfig_Click);
+            // 
+            // btnSensorData
+            // 
+            this.btnSensorData.Location = new System.Drawing.Point(174, 70);
+            this.btnSensorData.Name = "btnSensorData";
+            this.btnSensorData.Size = new System.Drawing.Size(75, 23);
+            this.btnSensorData.TabIndex = 9;
+            this.btnSensorData.Text = "Sensor Data";
+            this.btnSensorData.Click += new System.EventHandler(this.btnSensorData_Click);
+            // 
+            // btnTestSend
+            // 
+            this.btnTestSend.Location = new System.Drawing.Point(255, 70);
+            this.btnTestSend.Name = "btnTestSend";
+            this.btnTestSend.Size = new System.Drawing.Size(75, 23);
+            this.btnTestSend.TabIndex = 10;
+            this.btnTestSend.Text = "Test Send";
+            this.btnTestSend.Click += new System.EventHandler(this.btnTestSend_Click);
             // 
             // rdoStandard
             // 
@@ -355,8 +399,12 @@ namespace Serial2CANViewer
             this.Controls.Add(this.cmbStopbit);
             this.Controls.Add(this.btnOpen);
             this.Controls.Add(this.btnClose);
+            this.Controls.Add(this.lblDevice);
+            this.Controls.Add(this.cmbDevice);
             this.Controls.Add(this.btnDeviceInfo);
             this.Controls.Add(this.btnCANConfig);
+            this.Controls.Add(this.btnSensorData);
+            this.Controls.Add(this.btnTestSend);
             this.Controls.Add(this.rdoStandard);
             this.Controls.Add(this.rdoExtended);
             this.Controls.Add(this.nudCANID);
@@ -397,8 +445,12 @@ namespace Serial2CANViewer
         private System.Windows.Forms.ComboBox cmbStopbit;
         private System.Windows.Forms.Button btnOpen;
         private System.Windows.Forms.Button btnClose;
+        private System.Windows.Forms.Label lblDevice;
+        private System.Windows.Forms.ComboBox cmbDevice;
         private System.Windows.Forms.Button btnDeviceInfo;
         private System.Windows.Forms.Button btnCANConfig;
+        private System.Windows.Forms.Button btnSensorData;
+        private System.Windows.Forms.Button btnTestSend;
         private System.Windows.Forms.RadioButton rdoStandard;
         private System.Windows.Forms.RadioButton rdoExtended;
         private System.Windows.Forms.NumericUpDown nudCANID;

@@ -11,6 +11,11 @@ namespace Serial2CANViewer
         private Comm2CAN m_comm2CAN;
 
         /// <summary>
+        /// Device type code of each cmbDevice entry; 240 and up select the older protocol.
+        /// </summary>
+        private static readonly byte[] m_pDeviceType = new byte[] { 0, 240, 241, 242, 243 };
+
+        /// <summary>
         /// Mono on Linux never raises SerialPort.DataReceived, so tmrReceive raises it through this
         /// internal method; .NET Framework has no such method and raises the event by itself.
         /// </summary>
@@ -28,6 +33,7 @@ namespace Serial2CANViewer
 
             m_comm2CAN = new Comm2CAN(this);
             m_comm2CAN.PacketReceiveEvent += new Comm2CAN.PacketReceivedEventHandler(Comm2CAN_PacketReceive);
+            cmbDevice.SelectedIndex = 0;
         }
 
         private void AddLog(string strLog)
@@ -51,6 +57,14 @@ namespace Serial2CANViewer
                     break;
                 case Comm2CAN.COMMAND_RESPONSE_CAN_CONFIG:
                     AddLog(string.Format("CAN Config: SJW {0}, BS1 {1}, BS2 {2}, Prescaler {3}, {4}", ds.bCANSJW, ds.bCANBS1, ds.bCANBS2, ds.u16CANPrescaler, GetCANIDText(ds)));
+                    break;
+                case 0x03:
+                case 0x04:
+                    // ID echo of older devices
+                    AddLog("ID Echo: " + GetCANIDText(ds));
+                    break;
+                case Comm2CAN.COMMAND_RESPONSE_SESNOR_DATA:
+                    AddLog("Sensor Data: " + string.Join(", ", ds.pData));
                     break;
             }
         }
@@ -77,6 +91,21 @@ namespace Serial2CANViewer
         private void btnDeviceInfo_Click(object sender, EventArgs e)
         {
             m_comm2CAN.ReqDeviceInfo();
+        }
+
+        private void cmbDevice_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            m_comm2CAN.SetLegacyDevice(m_pDeviceType[cmbDevice.SelectedIndex]);
+        }
+
+        private void btnSensorData_Click(object sender, EventArgs e)
+        {
+            m_comm2CAN.ReqSensorData();
+        }
+
+        private void btnTestSend_Click(object sender, EventArgs e)
+        {
+            m_comm2CAN.TestSend();
         }
 
         private void btnCANConfig_Click(object sender, EventArgs e)

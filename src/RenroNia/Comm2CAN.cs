@@ -116,7 +116,7 @@ namespace RenroNia
 
         /// <summary>
         /// Replaced by the form passed to the constructor; received data is marshalled onto that
-        /// form's UI thread through Invoke.
+        /// form's UI thread through BeginInvoke, so the port's event thread never waits on it.
         /// </summary>
         Form m_pMainFormParent = new Form();
 
@@ -132,8 +132,8 @@ namespace RenroNia
 
         private bool m_blnIsLegacyDevice = false;
         /// <summary>
-        /// The parent form must have a window handle before data arrives, since Invoke on it is how
-        /// replies reach AddReceive.
+        /// The parent form must have a window handle before data arrives, since BeginInvoke on it is
+        /// how replies reach AddReceive.
         /// </summary>
         public Comm2CAN(Form parent)
         {
@@ -249,7 +249,7 @@ namespace RenroNia
             try
             {
                 if (IsOpen == true)
-                    m_pMainFormParent.Invoke(new EventHandler(AddReceive));
+                    m_pMainFormParent.BeginInvoke(new EventHandler(AddReceive));
             }
             catch { }
         }
@@ -258,7 +258,8 @@ namespace RenroNia
         private UInt32 m_u32Index = 0;
         /// <summary>
         /// Runs on the UI thread; bytes are gathered across reads until a carriage return, which
-        /// closes one frame and triggers parsing plus one event.
+        /// closes one frame and triggers parsing plus, for a frame that begins with the start code,
+        /// one event.
         /// </summary>
         private void AddReceive(Object s, EventArgs e)
         {
@@ -272,28 +273,39 @@ namespace RenroNia
             try
             {
                 // A read may carry part of a frame or several frames; the buffered index keeps
-                // partial frames between calls.
-                rcvLength = this.Read(rcvTMP, 0, 1024);
+                // partial frames between calls. An earlier run may have taken every byte already,
+                // and Read would then wait for the next one.
+                if (BytesToRead > 0)
+                    rcvLength = this.Read(rcvTMP, 0, 1024);
 
                 for (index = 0; index < rcvLength; ++index)
                 {
                     if (rcvTMP[index] == END_CODE)
                     {
-                        if (m_blnIsLegacyDevice == false)
-                            ParseRxData(ref m_pRxData, m_u32Index, ref m_comm2can_DataStruct, ref bPacketType, ref bCmd);
-                        else
-                            ParseRxData_LegacyDevice(ref m_pRxData, m_u32Index, ref m_comm2can_DataStruct, ref bPacketType, ref bCmd);
+                        try
+                        {
+                            if (m_blnIsLegacyDevice == false)
+                                ParseRxData(ref m_pRxData, m_u32Index, ref m_comm2can_DataStruct, ref bPacketType, ref bCmd);
+                            else
+                                ParseRxData_LegacyDevice(ref m_pRxData, m_u32Index, ref m_comm2can_DataStruct, ref bPacketType, ref bCmd);
 
-                        // Reset before notifying so the next frame starts at slot 0 even if a
-                        // handler is slow; a parse failure throws past this and leaves the index
-                        // where it is.
-                        m_u32Index = 0;
-                        Notify_PacketReceived(bCmd);
+                            // Reset before notifying so the next frame starts at slot 0 even if a
+                            // handler is slow; a line without the start code is no reply.
+                            m_u32Index = 0;
+                            if (m_pRxData[0] == START_CODE)
+                                Notify_PacketReceived(bCmd);
+                        }
+                        catch
+                        {
+                            // A frame that fails to parse is dropped alone; the rest of the read
+                            // is still taken.
+                            m_u32Index = 0;
+                        }
                     }
-                    else
+                    else if (m_u32Index < m_pRxData.Length)
                     {
                         // The end code is never stored, so the buffer holds the start code and the
-                        // payload only.
+                        // payload only; bytes past its end are dropped until the next end code.
                         m_pRxData[m_u32Index] = rcvTMP[index];
                         m_u32Index++;
                     }

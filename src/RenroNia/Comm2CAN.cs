@@ -112,7 +112,7 @@ namespace RenroNia
         //* developer section */
         public const byte COMMAND_REQUEST_CAN_CONFIG = 0x01;
         public const byte COMMAND_RESPONSE_CAN_CONFIG = 0x02;
-        public const byte COMMAND_RESPONSE_SESNOR_DATA = 0x07;
+        public const byte COMMAND_RESPONSE_SENSOR_DATA = 0x07;
 
         /// <summary>
         /// Replaced by the form passed to the constructor; received data is marshalled onto that
@@ -391,7 +391,7 @@ namespace RenroNia
                 }
                 // Sensor layout depends on the device type learned from an earlier info reply;
                 // before any info reply the type is 0.
-                if (bTmp == COMMAND_RESPONSE_SESNOR_DATA)
+                if (bTmp == COMMAND_RESPONSE_SENSOR_DATA)
                 {
                     switch (_comm2canDS.bDeviceType)
                     {
@@ -544,7 +544,7 @@ namespace RenroNia
                     _comm2canDS.bIDE = 1;
                 }
 
-                if (bTmp == COMMAND_RESPONSE_SESNOR_DATA)
+                if (bTmp == COMMAND_RESPONSE_SENSOR_DATA)
                 {
                     switch (_comm2canDS.bDeviceType)
                     {

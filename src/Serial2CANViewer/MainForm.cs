@@ -63,7 +63,7 @@ namespace Serial2CANViewer
                     // ID echo of older devices
                     AddLog("ID Echo: " + GetCANIDText(ds));
                     break;
-                case Comm2CAN.COMMAND_RESPONSE_SESNOR_DATA:
+                case Comm2CAN.COMMAND_RESPONSE_SENSOR_DATA:
                     AddLog("Sensor Data: " + string.Join(", ", ds.pData));
                     break;
             }

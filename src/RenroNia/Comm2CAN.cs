@@ -226,7 +226,7 @@ namespace RenroNia
                 if (commConfig.nParity == 1)
                     this.Parity = Parity.Odd;
                 else
-                    if ((commConfig.nParity == 2))
+                    if (commConfig.nParity == 2)
                         this.Parity = Parity.Even;
             
             DataReceived -= new SerialDataReceivedEventHandler(SensorReceive);
@@ -623,12 +623,12 @@ namespace RenroNia
             if (_bIDE == 1)
             {
                 bCANId_Length = 0x04;
-                strCANIdData = string.Format("{0}{1:x2}{2:x8}{3}", Convert.ToChar(bTXTCMD_CODE), (byte)bCANId_Length, (UInt32)_u32CANID, Convert.ToChar(bTXTCMD_END_CODE));
+                strCANIdData = string.Format("{0}{1:x2}{2:x8}{3}", Convert.ToChar(bTXTCMD_CODE), bCANId_Length, _u32CANID, Convert.ToChar(bTXTCMD_END_CODE));
             }
             else if (_bIDE == 0)
             {
                 bCANId_Length = 0x03;
-                strCANIdData = string.Format("{0}{1:x2}{2:x3}{3}", Convert.ToChar(bTXTCMD_CODE), (byte)bCANId_Length, (UInt32)_u32CANID, Convert.ToChar(bTXTCMD_END_CODE));
+                strCANIdData = string.Format("{0}{1:x2}{2:x3}{3}", Convert.ToChar(bTXTCMD_CODE), bCANId_Length, _u32CANID, Convert.ToChar(bTXTCMD_END_CODE));
             }
 
             sTxStringData = System.Text.Encoding.UTF8.GetBytes(strCANIdData);
@@ -685,32 +685,30 @@ namespace RenroNia
         /// </summary>
         public void TestSend()
         {
-            const byte START_CODE = (byte)0x05;
+            const byte START_CODE = 0x05;
             ushort[] us16CANArr = new ushort[1] { 3000 };
-            const byte END_CODE = (byte)0x04;
-            byte u16CANArrLength = (byte)1;
+            const byte END_CODE = 0x04;
+            byte bCANArrLength = 1;
             ushort u16CANBaudrate = 5;
-            byte bTXCmd = (byte)0x01;
+            byte bTXCmd = 0x01;
             byte bCloseCmd = 0x57;
             string strTXCmd = "{0:X2}{1}{2:X4}{3:X1}";
-            strTXCmd = string.Format(strTXCmd, bTXCmd, Convert.ToChar(bCloseCmd), u16CANBaudrate, u16CANArrLength);
-            string strTX;
-            for (int i = 0; i < u16CANArrLength; i++)
+            strTXCmd = string.Format(strTXCmd, bTXCmd, Convert.ToChar(bCloseCmd), u16CANBaudrate, bCANArrLength);
+            for (int i = 0; i < bCANArrLength; i++)
             {
-                strTX = string.Format("{0:X4}", us16CANArr[i]);
-                strTXCmd += strTX;
+                strTXCmd += string.Format("{0:X4}", us16CANArr[i]);
             }
 
             byte[] arrTMP = System.Text.Encoding.UTF8.GetBytes(strTXCmd);
             // The byte sum wraps mod 256 and is sent as two uppercase hex digits after the
             // payload.
-            byte u16CheckSum = 0;
+            byte bCheckSum = 0;
             for (int i = 0; i < strTXCmd.Length; i++)
-                u16CheckSum += arrTMP[i];
+                bCheckSum += arrTMP[i];
 
             strTXCmd = string.Format("{0}", Convert.ToChar(START_CODE)) +
                        strTXCmd +
-                       string.Format("{0:X2}{1}", u16CheckSum, Convert.ToChar(END_CODE));
+                       string.Format("{0:X2}{1}", bCheckSum, Convert.ToChar(END_CODE));
 
             byte[] ucSendTestCAN = System.Text.Encoding.UTF8.GetBytes(strTXCmd);
             try { this.Write(ucSendTestCAN, 0, ucSendTestCAN.Length); }

@@ -736,7 +736,7 @@ namespace RenroNia
             { 
                 // Older devices are never sent the info request; every other command is framed the
                 // same as for current devices.
-                if (_bCmd != 0x00)
+                if (_bCmd != COMMAND_REQUEST_INFO)
                 {
                     strRequestCommand = string.Format("{0}{1:x2}{2}", Convert.ToChar(bTXTCMD_CODE), _bCmd, Convert.ToChar(bTXTCMD_END_CODE));
                     sTxStringData = System.Text.Encoding.UTF8.GetBytes(strRequestCommand);
